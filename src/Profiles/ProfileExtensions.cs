@@ -1,0 +1,6 @@
+namespace TalreLin.School.Profiles
+{
+    public static class ProfileExtensions
+    {
+    }
+}

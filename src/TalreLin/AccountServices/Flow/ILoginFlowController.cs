@@ -1,0 +1,6 @@
+namespace TalreLin.AccountServices.Flow
+{
+    public interface ILoginFlowController
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Zenject;
+
+namespace TalreLin.AccountServices.Installers
+{
+    public abstract class LoginAccessFlowController : ScriptableObjectInstaller
+    {
+    }
+}

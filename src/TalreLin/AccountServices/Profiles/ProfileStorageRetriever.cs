@@ -1,0 +1,6 @@
+namespace TalreLin.AccountServices.Profiles
+{
+    public class ProfileStorageRetriever
+    {
+    }
+}

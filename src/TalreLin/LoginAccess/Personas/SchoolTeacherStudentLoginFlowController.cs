@@ -1,0 +1,8 @@
+using TalreLin.AccountServices.Flow;
+
+namespace TalreLin.LoginAccess.Personas
+{
+    public class SchoolTeacherStudentLoginFlowController : ILoginFlowController
+    {
+    }
+}
