@@ -6,7 +6,6 @@ using Ralvania.Profiles;
 using Ralvania.Profiles.Synchronization;
 using VALROVIA.Glocalization;
 using Zenject;
-using ProfileExtensions = TalreLin.AccountServices.Profiles.ProfileExtensions;
 
 namespace TalreLin.School.Localization
 {

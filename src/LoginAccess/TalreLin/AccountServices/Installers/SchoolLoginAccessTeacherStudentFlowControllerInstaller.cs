@@ -6,8 +6,6 @@ using TalreLin.LoginAccess.Personas;
 using TalreLin.School.Profiles;
 using UnityEngine;
 using Zenject;
-using ProfilesProfileExtensions = TalreLin.School.Profiles.ProfileExtensions;
-using ProfileExtensions = TalreLin.AccountServices.Profiles.ProfileExtensions;
 
 namespace TalreLin.School.LoginAccess.TalreLin.AccountServices.Installers
 {
