@@ -47,8 +47,7 @@ namespace TalreLin.School.Localization.AutoLangage
         {
             base.Refresh(_itm);
             // m_DefaultItm is a lookup key, not the text shown.
-            var _txt = LegacyLocalizationManager.Get(_itm);
-            SetLocalizedText(_txt);
+            SetLocalizedText(LegacyLocalizationManager.Get(_itm));
         }
 
         /// <summary>
