@@ -17,7 +17,7 @@ using Xunit;
 // NbrSoundMgr and the thread's culture are shared.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class SchoolTests
 {
     [Fact]
     public void LoginInstallerBindsOneRetrieverAndTheFlowByItsInterface()
